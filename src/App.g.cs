@@ -1,0 +1,21 @@
+// The code that the phone's build generates from App.xaml.
+using System;
+using System.Windows;
+
+namespace Pure_Haiku
+{
+    public partial class App : Application
+    {
+        private bool _contentLoaded;
+
+        public void InitializeComponent()
+        {
+            if (_contentLoaded)
+            {
+                return;
+            }
+            _contentLoaded = true;
+            Application.LoadComponent(this, new Uri("/Pure_Haiku;component/App.xaml", UriKind.Relative));
+        }
+    }
+}
