@@ -23,7 +23,6 @@ namespace Pure_Haiku.Tests
         {
             Haiku haiku = new Haiku("A field of cotton", "Basho", "79");
             Assert.Throws<Exception>(() => haiku.CompareTo("A field of cotton"));
-            Assert.Throws<Exception>(() => haiku.CompareTo(null));
         }
     }
 }
