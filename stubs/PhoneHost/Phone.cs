@@ -31,6 +31,11 @@ namespace PhoneHost
             get { return PhoneApplicationFrame.Current.Content as PhoneApplicationPage; }
         }
 
+        private static Pivot PagePivot
+        {
+            get { return Descendants(Page).OfType<Pivot>().First(); }
+        }
+
         // A fresh launch: the app starts with nothing in State, on the manifest's first page.
         public string Launch()
         {
@@ -54,7 +59,7 @@ namespace PhoneHost
             string gesture = words.Length == 0 ? "" : words[0];
             if (tombstoned && gesture != "back")
             {
-                return "The app is tombstoned: back brings it back." + Environment.NewLine;
+                return Screen();
             }
             if (gesture == "back" && tombstoned)
             {
@@ -85,7 +90,7 @@ namespace PhoneHost
             }
             if (Page == null)
             {
-                return "No page is shown." + Environment.NewLine;
+                return Screen();
             }
             if (gesture == "start" && words.Length == 1)
             {
@@ -98,7 +103,7 @@ namespace PhoneHost
             }
             if (gesture == "swipe" && words.Length == 1)
             {
-                Pivot pivot = Descendants(Page).OfType<Pivot>().First();
+                Pivot pivot = PagePivot;
                 pivot.SelectedIndex = (pivot.SelectedIndex + 1) % pivot.Items.Count;
                 return Screen();
             }
@@ -182,7 +187,7 @@ namespace PhoneHost
                 return "No page is shown." + Environment.NewLine;
             }
             StringBuilder screen = new StringBuilder();
-            Pivot pivot = Descendants(Page).OfType<Pivot>().First();
+            Pivot pivot = PagePivot;
             screen.AppendLine(pivot.Title.ToString());
             screen.AppendLine(string.Join("  ", pivot.Items.Cast<PivotItem>().Select(item => item == pivot.SelectedItem ? "[" + item.Header + "]" : item.Header)));
             foreach (object element in Descendants(pivot.SelectedItem))
