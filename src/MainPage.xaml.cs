@@ -61,7 +61,15 @@ namespace Pure_Haiku
             // One label is added per poem in App.Haikus order, so a row's index equals the poem's
             // index.
             IndexListBox.ItemsSource = HaikuList;
-            GetAnother_Click(this, e);
+            // Back from being suspended, shows the haiku that Application_Activated restored.
+            if (PhoneApplicationService.Current.State.ContainsKey("LastHaiku"))
+            {
+                DrawHaiku();
+            }
+            else
+            {
+                GetAnother_Click(this, e);
+            }
         }
 
         private void GetAnother_Click(object sender, RoutedEventArgs e)

@@ -70,7 +70,7 @@ namespace Pure_Haiku.Tests
         }
 
         [Fact]
-        public void StartThenBackRestoresThePivotItemFromState()
+        public void StartThenBackRestoresThePivotItemAndThePoemFromState()
         {
             string poem = Lines(phone.Launch())[2];
             phone.Gesture("swipe");
@@ -81,7 +81,7 @@ namespace Pure_Haiku.Tests
             Assert.Equal(poem, haikus[lastHaiku].Text);
 
             Assert.Equal("haiku  [index]", Lines(phone.Gesture("back"))[1]);
-            Assert.NotEqual(poem, Lines(phone.Gesture("swipe"))[2]);
+            Assert.Equal(poem, Lines(phone.Gesture("swipe"))[2]);
         }
 
         [Fact]
